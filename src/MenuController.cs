@@ -79,7 +79,10 @@ public class MenuController : MonoBehaviour
     }
     public void QuitYes()
     {
-        GetComponent<AudioSource>().PlayOneShot(btnsound, 5f);
+        if (PlayerPrefs.GetString("SoundStatus") == "ON" || PlayerPrefs.GetString("SoundStatus") == string.Empty)
+        {
+            GetComponent<AudioSource>().PlayOneShot(btnsound, 5f);
+        }
         Application.Quit();
     }
 
