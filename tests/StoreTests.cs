@@ -20,18 +20,11 @@ public class StoreManagerTests : GameTest
         foreach (bool open in new[] { false, true })
         {
             string locked = open ? "已解锁" : "视频解锁";
-            store.Next();
-            Shows(store, 1, locked);
-            store.Next();
-            Shows(store, 2, locked);
-            store.Next();
-            Shows(store, 0, "已解锁");
-            store.Previous();
-            Shows(store, 2, locked);
-            store.Previous();
-            Shows(store, 1, locked);
-            store.Previous();
-            Shows(store, 0, "已解锁");
+            foreach ((Action step, int car) in new (Action, int)[] { (store.Next, 1), (store.Next, 2), (store.Next, 0), (store.Previous, 2), (store.Previous, 1), (store.Previous, 0) })
+            {
+                step();
+                Shows(store, car, car == 0 ? "已解锁" : locked);
+            }
             PlayerPrefs.SetInt("car3", 1);
             PlayerPrefs.SetInt("car4", 1);
         }
