@@ -42,7 +42,7 @@ public class levelSelection : MonoBehaviour {
     public GameObject unlokbtn;
 	public GameObject LevelSelectionPanel;
 	public GameObject ModelSelectionPanel;
-	public UnityEngine.UI.Image glow;
+	public Image glow;
 	public GameObject btn2;
 	public GameObject btn3;
 	public GameObject btn4;
