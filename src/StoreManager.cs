@@ -71,7 +71,7 @@ public class StoreManager : MonoBehaviour {
             Cars[index].SetActive(false);
             index++;
             Cars[index].SetActive(true);
-            if (PlayerPrefs.GetInt("car3") != 1)
+            if (PlayerPrefs.GetInt(car3) != 1)
             {
                 BuyBtn.SetActive(true);
                 priceTag.SetActive(true);
@@ -93,7 +93,7 @@ public class StoreManager : MonoBehaviour {
                 Cars[index].SetActive(false);
                 index++;
                 Cars[index].SetActive(true);
-                if (PlayerPrefs.GetInt("car4") != 1)
+                if (PlayerPrefs.GetInt(car4) != 1)
                 {
                     BuyBtn.SetActive(true);
                     priceTag.SetActive(true);
@@ -114,7 +114,7 @@ public class StoreManager : MonoBehaviour {
                     Cars[index].SetActive(false);
                     index = 0;
                     Cars[index].SetActive(true);
-                    if (PlayerPrefs.GetInt("car2") != 1)
+                    if (PlayerPrefs.GetInt(car2) != 1)
                     {
                         BuyBtn.SetActive(false);
                         priceTag.SetActive(true);
